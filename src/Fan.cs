@@ -12,7 +12,7 @@ public class Fan : MonoBehaviour {
 	/// <summary>
 	/// Tags other than "Player" turn the collider into a trigger.
 	/// </summary>
-	void OnColliderStay2D(Collision2D other) {
+	void OnCollisionStay2D(Collision2D other) {
 		Debug.Log ("0");
 		if (other.gameObject.tag == "Player") {
 			fan.isTrigger = false;
