@@ -18,11 +18,11 @@ public class AttackLeft : MonoBehaviour
 	void Update () 
 	 {
 	if (Input.GetKeyDown (KeyCode.DownArrow)) {
-					attackLeft.gameObject.SetActive (true);
+					attackLeft.SetActive (true);
 					player.GetComponent<Animator> ().SetBool ("attack_side", true);
 				PlaySound(0);
 			} else if (Input.GetKeyUp (KeyCode.DownArrow)) {
-					attackLeft.gameObject.SetActive (false);
+					attackLeft.SetActive (false);
 					player.GetComponent<Animator> ().SetBool ("attack_side", false);
 			}
 	}

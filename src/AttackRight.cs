@@ -17,10 +17,10 @@ public class AttackRight : MonoBehaviour {
 	void Update () 
 	{
 		if (Input.GetKeyDown (KeyCode.V)) {
-			attackRight.gameObject.SetActive (true);
+			attackRight.SetActive (true);
 			player.GetComponent<Animator>().SetBool ("attack_side1", true);
 		} else if (Input.GetKeyUp (KeyCode.V)) {
-			attackRight.gameObject.SetActive (false);
+			attackRight.SetActive (false);
 			player.GetComponent<Animator>().SetBool ("attack_side1", false);
 		}
 

@@ -16,10 +16,10 @@ public class AttackUp : MonoBehaviour {
 	void Update () 
 	{
 		if (Input.GetKeyDown (KeyCode.PageDown)) { 
-			attackUp.gameObject.SetActive (true);
+			attackUp.SetActive (true);
 			player.GetComponent<Animator>().SetBool ("attack_top", true);
 		} else if (Input.GetKeyUp (KeyCode.PageDown)) {
-			attackUp.gameObject.SetActive (false);
+			attackUp.SetActive (false);
 			player.GetComponent<Animator>().SetBool ("attack_top", false);
 		}
 		

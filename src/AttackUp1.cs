@@ -16,10 +16,10 @@ public class AttackUp1 : MonoBehaviour {
 	void Update () 
 	{
 		if (Input.GetKeyDown (KeyCode.B)) {   
-			attackUp1.gameObject.SetActive (true);
+			attackUp1.SetActive (true);
 			player.GetComponent<Animator>().SetBool ("attack_top1", true);
 		} else if (Input.GetKeyUp (KeyCode.B)) {
-			attackUp1.gameObject.SetActive (false);
+			attackUp1.SetActive (false);
 			player.GetComponent<Animator>().SetBool ("attack_top1", false);
 		}
 		

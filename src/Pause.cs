@@ -39,7 +39,7 @@ public class Pause : MonoBehaviour
 			paused = true;
 			
 			//Show Pause Menu
-			pause.gameObject.SetActive (true);
+			pause.SetActive (true);
 		}
 		else 
 		{
@@ -48,7 +48,7 @@ public class Pause : MonoBehaviour
 			paused = false;
 			
 			//Hide Pause Menu
-			pause.gameObject.SetActive (false);
+			pause.SetActive (false);
 		}
 	}
 

@@ -107,7 +107,6 @@ namespace UnityEngine
 			all.Add(this);
 		}
 
-		public GameObject gameObject => this;
 		public bool activeInHierarchy => activeSelf && (parent == null || parent.activeInHierarchy) && all.Contains(this);
 		public IEnumerable<MonoBehaviour> behaviours => components.OfType<MonoBehaviour>();
 
